@@ -229,25 +229,25 @@ namespace KKMAgent.Logic
             {
                 switch (value)
                 {
-                    case PlaySoundType.delivery:
+                    case PlaySoundType.Delivery:
                         return @"sound/delivery.wav";
-                    case PlaySoundType.deliveryself:
+                    case PlaySoundType.DeliverySelf:
                         return @"sound/DeliverySelf.wav";
-                    case PlaySoundType.call:
+                    case PlaySoundType.Call:
                         return @"sound/call.wav";
-                    case PlaySoundType.callcoffee:
+                    case PlaySoundType.CallCoffee:
                         return @"sound/call_coffee.wav";
-                    case PlaySoundType.callwant:
+                    case PlaySoundType.CallScales:
                         return @"sound/call_scales.wav";
-                    case PlaySoundType.bird:
+                    case PlaySoundType.Bird:
                         return @"sound/birds.wav";
-                    case PlaySoundType.icecreame:
+                    case PlaySoundType.IceCream:
                         return @"sound/IceCreame.wav";
-                    case PlaySoundType.barcoderrorisnotset:
+                    case PlaySoundType.BarcodeError:
                         return @"sound/barcode_error.wav";
-                    case PlaySoundType.khuiivyikhamatieminaetsya:
+                    case PlaySoundType.PaymentError:
                         return @"sound/payment_error.wav";
-                    case PlaySoundType.kucarekyu_khuiivoizarasitsya:
+                    case PlaySoundType.Kuku:
                         return @"sound/kuku.wav";
                     case PlaySoundType.Inventory:
                         return @"sound/inventory.wav";
@@ -255,7 +255,7 @@ namespace KKMAgent.Logic
                         return @"sound/bowl.wav";
                     case PlaySoundType.NewTask:
                         return @"sound/new_task.wav";
-                    case PlaySoundType.coffee_done:
+                    case PlaySoundType.CoffeeDone:
                         return @"sound/coffee_done.wav";
                     case PlaySoundType.AntiTheft:
                         return @"sound/AntiTheft.wav";

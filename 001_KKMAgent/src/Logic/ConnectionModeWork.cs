@@ -8,6 +8,6 @@ namespace KKMAgent.Logic {
         Rabbit,
 
         /// <summary>Режим сервиса</summary>
-        Service
+        SocketService
     }
 }
