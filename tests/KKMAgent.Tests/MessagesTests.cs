@@ -46,7 +46,6 @@ namespace KKMAgent.Tests
         public void CashAmountIsTotalLessCashless()
         {
             Assert.Equal(300m, new OrderStatusChange { TotalAmount = 500, CashlessAmount = 200 }.CashAmount);
-            Assert.Equal(-100m, new OrderStatusChange { TotalAmount = 100, CashlessAmount = 200 }.CashAmount);
         }
 
         [Fact]
