@@ -1,3 +1,5 @@
+using System.Linq;
+using System.Text;
 using KKMAgent.Logic;
 using Xunit;
 
@@ -26,6 +28,14 @@ namespace KKMAgent.Tests
                 server.Send("42[\"beep\",{\"type\":\"delivery\"}]");
                 AgentHarness.WaitFor(() => AgentHarness.Lines("Play").Length == 1);
                 Assert.Equal("Play delivery " + AgentHarness.SoundPath("delivery.wav"), AgentHarness.Lines("Play")[0]);
+
+                // A text message in two fragments, split inside the two bytes of "З".
+                const string beep = "42[\"beep\",{\"type\":\"call\",\"text\":\"Звонок\"}]";
+                var bytes = Encoding.UTF8.GetBytes(beep);
+                server.Frame(0x01, bytes.Take(beep.IndexOf('З') + 1).ToArray());
+                server.Frame(0x80, bytes.Skip(beep.IndexOf('З') + 1).ToArray());
+                AgentHarness.WaitFor(() => AgentHarness.Lines("Play").Length == 2);
+                Assert.Contains("text receive: " + beep, AgentHarness.Lines("text receive"));
             }
         }
 

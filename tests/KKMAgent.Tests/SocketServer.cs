@@ -65,7 +65,7 @@ namespace KKMAgent.Tests
             _Client.Close();
         }
 
-        void Frame(byte opcode, byte[] payload)
+        public void Frame(byte opcode, byte[] payload)
         {
             _Stream.Write(new[] { opcode, (byte)payload.Length }, 0, 2);
             _Stream.Write(payload, 0, payload.Length);

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
@@ -60,20 +61,40 @@ namespace KKMAgent.Tests
                 + "<a href=\"changed.wav\">changed.wav</a>                                        13-Dec-2026 14:58                   7\r\n"
                 + "<a href=\"new.wav\">new.wav</a>                                            13-Dec-2026 14:58                   3\r\n"
                 + "</pre><hr></body>\r\n</html>\r\n";
-            Directory.CreateDirectory("sound");
-            File.Delete("sound/new.wav");
-            File.WriteAllText("sound/changed.wav", "old");
-            File.WriteAllText("sound/same.wav", "mine");
+            var sound = AgentHarness.SoundPath("");
+            if (Directory.Exists(sound))
+            {
+                Directory.Delete(sound, true);
+            }
 
             using (var server = new DistributionServer(new Dictionary<string, string>
             {
                 ["/dist/sound/"] = index, ["/dist/sound/same.wav"] = "dist", ["/dist/sound/changed.wav"] = "changed", ["/dist/sound/new.wav"] = "new"
             }))
             {
+                // First start: no sound folder yet, and a working directory other than the program's.
+                var home = Environment.CurrentDirectory;
+                Environment.CurrentDirectory = Path.GetTempPath();
+                try
+                {
+                    AutoUpdateSounds.Worker();
+                }
+                finally
+                {
+                    Environment.CurrentDirectory = home;
+                }
+                AgentHarness.WaitFor(() => Read(sound + "new.wav") == "new");
+
+                File.Delete(sound + "new.wav");
+                File.WriteAllText(sound + "changed.wav", "old");
+                File.WriteAllText(sound + "same.wav", "mine");
+                while (server.Requested.TryDequeue(out _))
+                {
+                }
                 AutoUpdateSounds.Worker();
-                AgentHarness.WaitFor(() => Read("sound/new.wav") == "new");
-                Assert.Equal("changed", File.ReadAllText("sound/changed.wav"));
-                Assert.Equal("mine", File.ReadAllText("sound/same.wav"));
+                AgentHarness.WaitFor(() => Read(sound + "new.wav") == "new");
+                Assert.Equal("changed", File.ReadAllText(sound + "changed.wav"));
+                Assert.Equal("mine", File.ReadAllText(sound + "same.wav"));
                 Assert.DoesNotContain("/dist/sound/same.wav", server.Requested);
             }
         }

@@ -119,8 +119,16 @@ namespace KKMAgent.Logic
                 _Logger.Debug($"Try connect rabbit");
                 var connectionString = ConfigurationManager.ConnectionStrings["MQ"].ConnectionString;
                 var mm = new MessageManager(1, connectionString);
-                mm.CrateAndBindQueue("electron-sound-" + _AgentId, "electron-beep", _AgentId);
-                mm.SubscribeQueue<PlaySoundMessage>("electron-sound-" + _AgentId, PlayBeepSound);
+                try
+                {
+                    mm.CrateAndBindQueue("electron-sound-" + _AgentId, "electron-beep", _AgentId);
+                    mm.SubscribeQueue<PlaySoundMessage>("electron-sound-" + _AgentId, PlayBeepSound);
+                }
+                catch
+                {
+                    mm.Dispose();
+                    throw;
+                }
                 _MessageManager = mm;
             }
             else if ((ConnectionModeWork)Settings.Default.ConnectionMode == ConnectionModeWork.SocketService)
@@ -164,6 +172,7 @@ namespace KKMAgent.Logic
                 {
 
                     _Logger.Error($"Error json parse: {exc}");
+                    result.Invoke(false);
                 }
             }
             else

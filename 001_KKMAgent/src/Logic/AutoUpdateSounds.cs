@@ -24,6 +24,8 @@ namespace KKMAgent.Logic
             }
 
             var curDir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
+            _path = Path.Combine(curDir, _path);
+            Directory.CreateDirectory(_path);
 
             var _localFiles = new Dictionary<string, string>();  // key - name, value - size
             var _remoteFiles = new Dictionary<string, string>(); // key - name, value - size
@@ -41,8 +43,9 @@ namespace KKMAgent.Logic
                 // получив страницу каталога 
                 var httpWebReq = (HttpWebRequest)WebRequest.Create(_urlSounds);
 
-                var httpWebResponse = (HttpWebResponse)httpWebReq.GetResponse();
-                var content = new StreamReader(httpWebResponse.GetResponseStream()).ReadToEnd();
+                string content;
+                using (var httpWebResponse = (HttpWebResponse)httpWebReq.GetResponse())
+                    content = new StreamReader(httpWebResponse.GetResponseStream()).ReadToEnd();
 
                 // проанализируем контент по ссылкам, найдём аудиофайлы и их размеры, добавим их в словарь
                 HtmlAgilityPack.HtmlDocument doc = new HtmlAgilityPack.HtmlDocument();
@@ -87,7 +90,7 @@ namespace KKMAgent.Logic
                 {
                     using (var client = (HttpWebResponse)WebRequest.Create(Path.Combine(a_remoteUrl, item.Key)).GetResponse())  // remote url
                     using (var stream = client.GetResponseStream())
-                    using (var fileStream = File.Create(Path.Combine(a_localFolder, item.Key)))  // local copy path
+                    using (var fileStream = File.Create(Path.Combine(a_localFolder, Path.GetFileName(item.Key))))  // local copy path
                     {
                         stream.CopyTo(fileStream);
                     }

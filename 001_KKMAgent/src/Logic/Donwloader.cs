@@ -45,6 +45,14 @@ namespace KKMAgent.Logic
             int dwOptionalLength);
 
         [DllImport("wininet.dll", SetLastError = true, CharSet = CharSet.Auto)]
+        static extern bool HttpQueryInfo(
+            IntPtr hRequest,
+            int dwInfoLevel,
+            ref int lpBuffer,
+            ref int lpdwBufferLength,
+            IntPtr lpdwIndex);
+
+        [DllImport("wininet.dll", SetLastError = true, CharSet = CharSet.Auto)]
         static extern bool InternetReadFile(
             IntPtr hFile,
             Byte[] lpBuffer,
@@ -103,9 +111,12 @@ namespace KKMAgent.Logic
             }
 
             // Each failure branch closes the handles opened so far, in reverse order of opening.
-            if (!HttpSendRequest(hRequest, authHeader, authHeader.Length, IntPtr.Zero, 0))
+            // Level 19 | 0x20000000 reads the status code as a number; any status but 200 fails.
+            int status = 0, statusLength = sizeof(int);
+            if (!HttpSendRequest(hRequest, authHeader, authHeader.Length, IntPtr.Zero, 0)
+                || !HttpQueryInfo(hRequest, 19 | 0x20000000, ref status, ref statusLength, IntPtr.Zero) || status != 200)
             {
-                Console.WriteLine("HttpSendRequest failed");
+                Console.WriteLine("HttpSendRequest failed " + status);
                 InternetCloseHandle(hRequest);
                 InternetCloseHandle(hConnect);
                 InternetCloseHandle(hInternet);
@@ -114,23 +125,27 @@ namespace KKMAgent.Logic
 
             // The relative path resolves against the current directory, and any existing file.zip
             // is overwritten.
-            using (FileStream fileStream = new FileStream("file.zip", FileMode.Create, FileAccess.Write))
+            try
             {
-                byte[] buffer = new byte[4096];
-                int bytesRead;
-                // The loop stops when a read fails or returns zero bytes, so a partial download
-                // still leaves a truncated file.
-                while (InternetReadFile(hRequest, buffer, buffer.Length, out bytesRead) && bytesRead > 0)
+                using (FileStream fileStream = new FileStream("file.zip", FileMode.Create, FileAccess.Write))
                 {
-                    fileStream.Write(buffer, 0, bytesRead);
+                    byte[] buffer = new byte[4096];
+                    int bytesRead;
+                    // The loop stops when a read fails or returns zero bytes, so a partial download
+                    // still leaves a truncated file.
+                    while (InternetReadFile(hRequest, buffer, buffer.Length, out bytesRead) && bytesRead > 0)
+                    {
+                        fileStream.Write(buffer, 0, bytesRead);
+                    }
                 }
             }
-
-            // Handles are closed only on this path; an exception while writing the file skips
-            // them.
-            InternetCloseHandle(hRequest);
-            InternetCloseHandle(hConnect);
-            InternetCloseHandle(hInternet);
+            finally
+            {
+                // Handles are closed also when writing the file throws.
+                InternetCloseHandle(hRequest);
+                InternetCloseHandle(hConnect);
+                InternetCloseHandle(hInternet);
+            }
 
             Console.WriteLine("Файл успешно скачан и сохранен как file.zip");
         }

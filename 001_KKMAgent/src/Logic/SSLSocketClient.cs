@@ -38,6 +38,12 @@ namespace KKMAgent.Logic
 
         private Thread m_thread;
 
+        private StringBuilder m_messageData;
+
+        private Decoder m_decoder;
+
+        private readonly object m_lockSend = new object();
+
         public event EventHandler<bool> e_StatusConnected;
 
         #endregion
@@ -159,33 +165,37 @@ namespace KKMAgent.Logic
             ResponseSample message = null;
             byte[] buffer = new byte[2048];
 
-            StringBuilder messageData = new StringBuilder();
+            StringBuilder messageData = m_messageData;
 
             int bytes = -1;
-            do
+            while (messageData.ToString().IndexOf("\n") == -1 && bytes != 0)
             {
                 bytes = sslStream.Read(buffer, 0, buffer.Length);
-                Decoder decoder = System.Text.Encoding.UTF8.GetDecoder();
-                char[] chars = new char[decoder.GetCharCount(buffer, 0, bytes)];
-                decoder.GetChars(buffer, 0, bytes, chars, 0);
+                char[] chars = new char[m_decoder.GetCharCount(buffer, 0, bytes)];
+                m_decoder.GetChars(buffer, 0, bytes, chars, 0);
                 messageData.Append(chars);
-            } while (messageData.ToString().IndexOf("\n") == -1 && bytes != 0);
+            }
 
-            if (messageData.ToString() != "")
+            // One line is one message; what follows it stays for the next call.
+            int length = messageData.ToString().IndexOf("\n") + 1;
+            string line = messageData.ToString(0, length == 0 ? messageData.Length : length);
+            messageData.Remove(0, line.Length);
+
+            if (line != "")
             {
                 try
                 {
-                    message = JsonConvert.DeserializeObject<ResponseSample>(messageData.ToString());
+                    message = JsonConvert.DeserializeObject<ResponseSample>(line);
                 }
                 catch (Exception ex)
                 {
-                    m_logger.Error($"Failed to decode JSON to object {ex.Message}, object: {messageData}");
+                    m_logger.Error($"Failed to decode JSON to object {ex.Message}, object: {line}");
                 }
 
                 return message;
             }
 
-            return message;
+            throw new System.IO.IOException("Connection closed by the server");
         }
 
 
@@ -200,9 +210,11 @@ namespace KKMAgent.Logic
                 try
                 {
                     m_client = new TcpClient(m_server, m_port);
+                    m_messageData = new StringBuilder();
+                    m_decoder = Encoding.UTF8.GetDecoder();
 
                     Task.Factory.StartNew(() => {
-                        m_sslStream = new SslStream(m_client.GetStream(), false, (sender, certificate, chain, errors) => true);
+                        m_sslStream = new SslStream(m_client.GetStream(), false);
                     }, cts.Token).Wait(cts.Token);
 
                 }
@@ -234,7 +246,8 @@ namespace KKMAgent.Logic
                 e_StatusConnected?.Invoke(this, true);
 
                 ReceiveMessage();
-
+                m_sslStream.Close();
+                m_client.Close();
 
             }
             catch (Exception ex)
@@ -262,7 +275,10 @@ namespace KKMAgent.Logic
             if (m_sslStream != null)
             {
                 byte[] messageBytes = Encoding.UTF8.GetBytes(str);
-                m_sslStream.Write(messageBytes, 0, messageBytes.Length);
+                lock (m_lockSend)
+                {
+                    m_sslStream.Write(messageBytes, 0, messageBytes.Length);
+                }
             }
         }
 

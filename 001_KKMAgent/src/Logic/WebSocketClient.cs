@@ -28,6 +28,7 @@ namespace KKMAgent.Logic
         private DateTime _LastTimeTimer = DateTime.MinValue;       
         private Thread _Thread;
         private object m_lockClose = new object();
+        private object m_lockSend = new object();
         private LinkedList<RequestSample> m_logsLinkedList = new LinkedList<RequestSample>();
         private string m_uniqIdMessage = "";
         private static readonly Logger _Logger = LogManager.GetCurrentClassLogger();
@@ -191,14 +192,17 @@ namespace KKMAgent.Logic
             // One 8 KB buffer is reused. Every fragment is decoded before the next receive
             // overwrites it.
             ArraySegment<byte> buffer = new ArraySegment<byte>(new byte[8192]);
+            Decoder decoder = Encoding.UTF8.GetDecoder();
 
             StringBuilder sb = new StringBuilder();
             do
             {
                 result = Task.Run(() => _Client.ReceiveAsync(buffer, CancellationToken.None)).Result;
-                // Each fragment is decoded on its own, so a multi-byte UTF-8 character split
-                // across fragments turns into replacement characters.
-                string serverMessage = Encoding.UTF8.GetString(buffer.Array, 0, result.Count);
+                // One decoder serves all fragments, so it keeps the bytes of a multi-byte UTF-8
+                // character split across fragments until the rest arrives.
+                char[] chars = new char[decoder.GetCharCount(buffer.Array, 0, result.Count)];
+                decoder.GetChars(buffer.Array, 0, result.Count, chars, 0);
+                string serverMessage = new string(chars);
                
                 if (result.CloseStatus.HasValue)
                 {
@@ -284,13 +288,16 @@ namespace KKMAgent.Logic
                     return SendState.Connection;
                 }
                 // The send is given five seconds to finish. A timeout returns Connection without
-                // closing the socket.
-                var result = (_Client?.SendAsync(new ArraySegment<byte>(buffer), WebSocketMessageType.Text, true, CancellationToken.None))
-                            .Wait(TimeSpan.FromSeconds(5));
-
-                if (result)
+                // closing the socket. One send at a time: the socket takes no second send while one runs.
+                lock (m_lockSend)
                 {
-                    return SendState.Success;
+                    var result = (_Client?.SendAsync(new ArraySegment<byte>(buffer), WebSocketMessageType.Text, true, CancellationToken.None))
+                                .Wait(TimeSpan.FromSeconds(5));
+
+                    if (result)
+                    {
+                        return SendState.Success;
+                    }
                 }
             }
             catch (Exception e1)
