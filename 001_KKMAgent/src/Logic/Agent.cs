@@ -196,8 +196,8 @@ namespace KKMAgent.Logic
                         return;
                     }
 
-                    var sssss = new SoundPlayer() { SoundLocation = soundLocation };
-                    sssss.Play();
+                    var player = new SoundPlayer() { SoundLocation = soundLocation };
+                    player.Play();
 
                 }
                 catch (Exception exc)

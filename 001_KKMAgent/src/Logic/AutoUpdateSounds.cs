@@ -56,9 +56,9 @@ namespace KKMAgent.Logic
                     if (href.IndexOf("/") == -1)
                     {
                         var parseArr = link.NextSibling.InnerText.Trim().Split(' ');
-                        var lenght = parseArr[parseArr.Length - 1];
-                        Console.WriteLine(lenght);
-                        _remoteFiles.Add(href, lenght);
+                        var length = parseArr[parseArr.Length - 1];
+                        Console.WriteLine(length);
+                        _remoteFiles.Add(href, length);
                     }
 
                 }
