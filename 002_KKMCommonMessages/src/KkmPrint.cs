@@ -91,10 +91,9 @@ namespace KKMCommon.Messages
             {
                 if (_TotalAmount.HasValue && (Items == null || Items.Length == 0))
                     return _TotalAmount.Value;
-                var i = Items;
                 // Each line is rounded to two places before summing, e.g. 3 × 1.005 rounds to 3.02
                 // (banker's rounding by default), and null items give 0.
-                return i?.Sum(o => Math.Round(o.Count * o.Price, 2)) ?? 0;
+                return Items?.Sum(o => Math.Round(o.Count * o.Price, 2)) ?? 0;
             }
             set
             {

@@ -56,8 +56,7 @@ namespace KKMAgent.Logic
 
             d_MessageReceivedCallback = a_messageReceivedCallback;
 
-            char delimiter = ':';
-            var substrings = a_connect.Split(delimiter);
+            var substrings = a_connect.Split(':');
             if (substrings.Length < 2)
             {
                 m_server = substrings[0];
@@ -165,21 +164,19 @@ namespace KKMAgent.Logic
             ResponseSample message = null;
             byte[] buffer = new byte[2048];
 
-            StringBuilder messageData = m_messageData;
-
             int bytes = -1;
-            while (messageData.ToString().IndexOf("\n") == -1 && bytes != 0)
+            while (m_messageData.ToString().IndexOf("\n") == -1 && bytes != 0)
             {
                 bytes = sslStream.Read(buffer, 0, buffer.Length);
                 char[] chars = new char[m_decoder.GetCharCount(buffer, 0, bytes)];
                 m_decoder.GetChars(buffer, 0, bytes, chars, 0);
-                messageData.Append(chars);
+                m_messageData.Append(chars);
             }
 
             // One line is one message; what follows it stays for the next call.
-            int length = messageData.ToString().IndexOf("\n") + 1;
-            string line = messageData.ToString(0, length == 0 ? messageData.Length : length);
-            messageData.Remove(0, line.Length);
+            int length = m_messageData.ToString().IndexOf("\n") + 1;
+            string line = m_messageData.ToString(0, length == 0 ? m_messageData.Length : length);
+            m_messageData.Remove(0, line.Length);
 
             if (line != "")
             {
@@ -263,8 +260,7 @@ namespace KKMAgent.Logic
             string str = "";
             try
             {
-                string jsonString = JsonConvert.SerializeObject(a_message) + "\n";
-                str = jsonString;
+                str = JsonConvert.SerializeObject(a_message) + "\n";
             }
             catch (Exception ex)
             {

@@ -137,8 +137,7 @@ namespace KKMAgent.Logic
             {
                 _LastTimeTimer = DateTime.Now;
                 // This single-character frame is the ping the server expects on this connection.
-                string message = "2";
-                SendMessage(message);
+                SendMessage("2");
             }
         }
 
