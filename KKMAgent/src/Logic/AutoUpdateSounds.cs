@@ -32,7 +32,7 @@ namespace KKMAgent.Logic
 
             foreach (var file in Directory.GetFiles(_path))
             {
-                var soundFile = new FileInfo(Path.Combine(curDir, file));
+                var soundFile = new FileInfo(file);
                 _localFiles.Add(soundFile.Name, soundFile.Length.ToString());
             }
 
