@@ -59,7 +59,7 @@ namespace KKMAgent.Tests
             var index = "<html>\r\n<head><title>Index of /dist/sound/</title></head>\r\n<body>\r\n<h1>Index of /dist/sound/</h1><hr><pre><a href=\"../\">../</a>\r\n"
                 + "<a href=\"same.wav\">same.wav</a>                                           13-Dec-2026 14:58                   4\r\n"
                 + "<a href=\"changed.wav\">changed.wav</a>                                        13-Dec-2026 14:58                   7\r\n"
-                + "<a href=\"new.wav\">new.wav</a>                                            13-Dec-2026 14:58                   3\r\n"
+                + "<a href=\"new%20sound.wav\">new sound.wav</a>                                      13-Dec-2026 14:58                   3\r\n"
                 + "</pre><hr></body>\r\n</html>\r\n";
             var sound = AgentHarness.SoundPath("");
             if (Directory.Exists(sound))
@@ -69,7 +69,7 @@ namespace KKMAgent.Tests
 
             using (var server = new DistributionServer(new Dictionary<string, string>
             {
-                ["/dist/sound/"] = index, ["/dist/sound/same.wav"] = "dist", ["/dist/sound/changed.wav"] = "changed", ["/dist/sound/new.wav"] = "new"
+                ["/dist/sound/"] = index, ["/dist/sound/same.wav"] = "dist", ["/dist/sound/changed.wav"] = "changed", ["/dist/sound/new%20sound.wav"] = "new"
             }))
             {
                 // First start: no sound folder yet, and a working directory other than the program's.
@@ -83,16 +83,16 @@ namespace KKMAgent.Tests
                 {
                     Environment.CurrentDirectory = home;
                 }
-                AgentHarness.WaitFor(() => Read(sound + "new.wav") == "new");
+                AgentHarness.WaitFor(() => Read(sound + "new sound.wav") == "new");
 
-                File.Delete(sound + "new.wav");
+                File.Delete(sound + "new sound.wav");
                 File.WriteAllText(sound + "changed.wav", "old");
                 File.WriteAllText(sound + "same.wav", "mine");
                 while (server.Requested.TryDequeue(out _))
                 {
                 }
                 AutoUpdateSounds.Worker();
-                AgentHarness.WaitFor(() => Read(sound + "new.wav") == "new");
+                AgentHarness.WaitFor(() => Read(sound + "new sound.wav") == "new");
                 Assert.Equal("changed", File.ReadAllText(sound + "changed.wav"));
                 Assert.Equal("mine", File.ReadAllText(sound + "same.wav"));
                 Assert.DoesNotContain("/dist/sound/same.wav", server.Requested);

@@ -81,7 +81,8 @@ namespace KKMAgent.Logic
             {
                 bool update = true;
                 string sizeValue;
-                if (a_localFiles.ContainsKey(item.Key) && a_localFiles.TryGetValue(item.Key, out sizeValue) && sizeValue == item.Value)
+                var name = Path.GetFileName(Uri.UnescapeDataString(item.Key)); // the link is URL-escaped, the local name is not
+                if (a_localFiles.ContainsKey(name) && a_localFiles.TryGetValue(name, out sizeValue) && sizeValue == item.Value)
                 {
                     update = false;
                 }
@@ -90,7 +91,7 @@ namespace KKMAgent.Logic
                 {
                     using (var client = (HttpWebResponse)WebRequest.Create(Path.Combine(a_remoteUrl, item.Key)).GetResponse())  // remote url
                     using (var stream = client.GetResponseStream())
-                    using (var fileStream = File.Create(Path.Combine(a_localFolder, Path.GetFileName(item.Key))))  // local copy path
+                    using (var fileStream = File.Create(Path.Combine(a_localFolder, name)))  // local copy path
                     {
                         stream.CopyTo(fileStream);
                     }
