@@ -20,7 +20,7 @@ namespace KKMAgent.Logic
                 if (ApplicationDeployment.IsNetworkDeployed)
                     return ApplicationDeployment.CurrentDeployment.CurrentVersion.ToString();
                 else
-                    return Application.ProductVersion.ToString();
+                    return Application.ProductVersion;
             }
         }
 
